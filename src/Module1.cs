@@ -335,6 +335,11 @@ unsafe internal partial class Module1 {
 		return (e_QS_RESULT)0;
 	}
 
+	internal static e_QS_RESULT QSC_TimePassedHandler(s_QSC_ControlInstance* pControl) {
+		EnableControlButtons(pControl, 1);
+		return (e_QS_RESULT)0;
+	}
+
 	internal static e_QS_RESULT QSC_SetDevice(s_QSC_ControlInstance* hControlInstance, s_QS_DeviceAddress* pDevAddr, int bMomentary, uint nMomentaryTime, int bState, uint nContextID) {
 		return (e_QS_RESULT)255;
 	}
