@@ -30,8 +30,8 @@ unsafe internal class Host {
 		HWND__* hDlg = &sDialog;
 		s_QSC_ControlInstance sControl = default;
 		s_QSC_ControlInstance* pControl = &sControl;
-		*(uint*)((nint)pControl + (nint)244) = uint.Parse(args[3]);
-		*(HWND__**)((nint)pControl + (nint)492) = hDlg;
+		*(uint*)((nint)pControl + 244) = uint.Parse(args[3]);
+		*(HWND__**)((nint)pControl + 492) = hDlg;
 		Console.WriteLine("QSC_TimePassed = " + (int)Module1.QSC_TimePassed(pControl));
 		foreach (int nItem in new[] { 1000, 1002, 1012 }) {
 			Console.WriteLine("item " + nItem + " enabled = " + IsWindowEnabled(Module1.GetDlgItem(hDlg, nItem)));

@@ -351,51 +351,51 @@ unsafe internal partial class Module1 {
 	/// button. Otherwise all three buttons simply take bState.
 	/// </summary>
 	internal static void EnableControlButtons(s_QSC_ControlInstance* pControl, int bState) {
-		if (*(int*)((nint)pControl + (nint)440) == 0) {
+		if (*(int*)((nint)pControl + 440) == 0) {
 			int bButtonsSet = 0;
 			// Item 1012 is enabled before the flag checks and is never disabled later in this
 			// branch. So with bState set and bit 2 clear, it always ends up enabled.
-			if (0 != bState && ((*(uint*)((nint)pControl + (nint)244))&2u) == 0) {
-				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1012), 1);
+			if (0 != bState && ((*(uint*)((nint)pControl + 244))&2u) == 0) {
+				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1012), 1);
 				// The flag checks run in order and do not exclude each other. When several bits
 				// are set, the last matching block decides items 1000 and 1002. For example, flags
 				// 4|32 leave both enabled, because the bit 32 block runs after the bit 4 block.
-				if (((*(uint*)((nint)pControl + (nint)244))&4u) != 0 || ((*(uint*)((nint)pControl + (nint)244))&8u) != 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 1);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 0);
+				if (((*(uint*)((nint)pControl + 244))&4u) != 0 || ((*(uint*)((nint)pControl + 244))&8u) != 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 1);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 0);
 					bButtonsSet = 1;
 				}
-				if (((*(uint*)((nint)pControl + (nint)244))&16u) != 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 0);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 0);
+				if (((*(uint*)((nint)pControl + 244))&16u) != 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 0);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 0);
 					bButtonsSet = 1;
 				}
-				if (((*(uint*)((nint)pControl + (nint)244))&32u) != 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 1);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 1);
+				if (((*(uint*)((nint)pControl + 244))&32u) != 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 1);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 1);
 					bButtonsSet = 1;
 				}
-				if (((*(uint*)((nint)pControl + (nint)244))&64u) != 0 || ((*(uint*)((nint)pControl + (nint)244))&128u) != 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 0);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 1);
+				if (((*(uint*)((nint)pControl + 244))&64u) != 0 || ((*(uint*)((nint)pControl + 244))&128u) != 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 0);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 1);
 					bButtonsSet = 1;
 				}
 				// Bit 256 is checked last, so it overrides every earlier bit and disables 1000 and
 				// 1002.
-				if (((*(uint*)((nint)pControl + (nint)244))&256u) != 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 0);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 0);
-				} else if (bButtonsSet == 0 && ((*(uint*)((nint)pControl + (nint)244))&2u) == 0) {
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), 1);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), 1);
-					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1012), 1);
+				if (((*(uint*)((nint)pControl + 244))&256u) != 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 0);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 0);
+				} else if (bButtonsSet == 0 && ((*(uint*)((nint)pControl + 244))&2u) == 0) {
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), 1);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), 1);
+					EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1012), 1);
 				}
 			} else {
 				// Reached when bState is 0 or bit 2 is set. With bState non-zero and bit 2 set,
 				// all three items are enabled regardless of the other bits.
-				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1000), bState);
-				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1002), bState);
-				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + (nint)492), 1012), bState);
+				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1000), bState);
+				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1002), bState);
+				EnableWindow(GetDlgItem(*(HWND__**)((nint)pControl + 492), 1012), bState);
 			}
 		}
 	}
@@ -555,7 +555,7 @@ unsafe internal partial class Module1 {
 			if (InnerTextDialogEdgeSize != "") {
 				// The unchecked cast to int wraps large values. For example, 4294967295 becomes
 				// -1, and 2147483648 becomes int.MinValue.
-				sColorInformation->iDialogEdgeSize = (int)(Convert.ToUInt64(InnerTextDialogEdgeSize));
+				sColorInformation->iDialogEdgeSize = (int)Convert.ToUInt64(InnerTextDialogEdgeSize);
 			} else {
 				sColorInformation->iDialogEdgeSize = 3;
 			}
@@ -566,7 +566,7 @@ unsafe internal partial class Module1 {
 		if (ButtonEdgeSizeXmlNodeList.Count > 0) {
 			string InnerTextButtonEdgeSize = ButtonEdgeSizeXmlNodeList.Item(0).InnerXml;
 			if (InnerTextButtonEdgeSize != "") {
-				sColorInformation->iButtonEdgeSize = (int)(Convert.ToUInt64(InnerTextButtonEdgeSize));
+				sColorInformation->iButtonEdgeSize = (int)Convert.ToUInt64(InnerTextButtonEdgeSize);
 			} else {
 				sColorInformation->iButtonEdgeSize = 1;
 			}

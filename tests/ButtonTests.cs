@@ -12,9 +12,9 @@ public unsafe class ButtonTests {
 	static s_QSC_ControlInstance MakeControl(uint nFlags, int nAt440, int[] bPreset) {
 		s_QSC_ControlInstance sControl = default;
 		s_QSC_ControlInstance* pControl = &sControl;
-		*(uint*)((nint)pControl + (nint)244) = nFlags;
-		*(int*)((nint)pControl + (nint)440) = nAt440;
-		*(HWND__**)((nint)pControl + (nint)492) = (HWND__*)0x1000;
+		*(uint*)((nint)pControl + 244) = nFlags;
+		*(int*)((nint)pControl + 440) = nAt440;
+		*(HWND__**)((nint)pControl + 492) = (HWND__*)0x1000;
 		for (int i = 0; i < 3; i++) {
 			Module1.EnableWindow(Module1.GetDlgItem((HWND__*)0x1000, nItemIDs[i]), bPreset[i]);
 		}
