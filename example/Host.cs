@@ -8,7 +8,7 @@ using System.Xml;
 // Run as: dotnet run --project example -- API CONDUCTOR SCHEME.xml FLAGS CAPTION
 unsafe internal class Host {
 	[DllImport("USER32.dll")]
-	public static extern int IsWindowEnabled(HWND__* p0);
+	public static extern int IsWindowEnabled(HWND__* hWnd);
 
 	internal static int Main(string[] args) {
 		int nDriverVersion;

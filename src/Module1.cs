@@ -120,7 +120,7 @@ unsafe internal partial class Module1 {
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
-	public static extern int SendMessageA(HWND__* p0, uint p1, uint p2, int p3)
+	public static extern int SendMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	;
 
 	[DllImport("KERNEL32.dll", SetLastError=true)]
@@ -180,11 +180,11 @@ unsafe internal partial class Module1 {
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
-	public static extern int DrawTextA(HDC__* p0, sbyte* p1, int p2, tagRECT* p3, uint p4)
+	public static extern int DrawTextA(HDC__* hdc, sbyte* lpchText, int cchText, tagRECT* lprc, uint format)
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
-	public static extern HWND__* GetDlgItem(HWND__* p0, int p1)
+	public static extern HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem)
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
@@ -228,7 +228,7 @@ unsafe internal partial class Module1 {
 	;
 
 	[DllImport("GDI32.dll", SetLastError=true)]
-	public static extern int GetTextMetricsA(HDC__* p0, tagTEXTMETRICA* p1)
+	public static extern int GetTextMetricsA(HDC__* hdc, tagTEXTMETRICA* lptm)
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
@@ -236,7 +236,7 @@ unsafe internal partial class Module1 {
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]
-	public static extern int EnableWindow(HWND__* p0, int p1)
+	public static extern int EnableWindow(HWND__* hWnd, int bEnable)
 	;
 
 	[DllImport("USER32.dll", SetLastError=true)]

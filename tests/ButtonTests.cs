@@ -4,7 +4,7 @@ using Xunit;
 // Jobs 3, 4 and 6, through the Windows stand-in; in one class, since the stand-in keeps one table of items.
 public unsafe class ButtonTests {
 	[DllImport("USER32.dll")]
-	static extern int IsWindowEnabled(HWND__* p0);
+	static extern int IsWindowEnabled(HWND__* hWnd);
 
 	static readonly int[] nItemIDs = { 1000, 1002, 1012 };
 
